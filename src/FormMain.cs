@@ -92,7 +92,8 @@ namespace RalraRio
     private void mnuEditPaste_Click(object sender, EventArgs e)
     {
       string s = null;
-      IDataObject data = Clipboard.GetDataObject();
+      // Mono returns null for an empty clipboard; an empty object leads to the message below.
+      IDataObject data = Clipboard.GetDataObject() ?? new DataObject();
 
       if (data.GetDataPresent(DataFormats.UnicodeText))
         s = (string)data.GetData(DataFormats.UnicodeText);
