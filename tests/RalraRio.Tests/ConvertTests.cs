@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Xunit;
 
 namespace RalraRio.Tests
@@ -73,21 +72,12 @@ namespace RalraRio.Tests
     [Fact]
     public void MissingTemplateGivesStatusMessage()
     {
-      string home = Environment.CurrentDirectory;
-      string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-      Directory.CreateDirectory(dir);
-      try
+      StartTests.InEmptyDirectory(() =>
       {
-        Environment.CurrentDirectory = dir;
         Convert("int x;");
         Exception e = Assert.Throws<ApplicationException>(() => htmlData.GetHtmlText());
         Assert.Equal("File template.html not found", e.Message);
-      }
-      finally
-      {
-        Environment.CurrentDirectory = home;
-        Directory.Delete(dir);
-      }
+      });
     }
   }
 }

@@ -18,8 +18,8 @@ namespace RalraRio.Tests
       Assert.Equal("C++", languages.DefaultLanguage);
     }
 
-    [Fact]
-    public void MissingOrEmptyLanguagesFileGivesStatusMessage()
+    // Runs the action with an empty temporary folder as the working directory.
+    internal static void InEmptyDirectory(Action action)
     {
       string home = Environment.CurrentDirectory;
       string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -27,18 +27,27 @@ namespace RalraRio.Tests
       try
       {
         Environment.CurrentDirectory = dir;
-        Exception e = Assert.Throws<ApplicationException>(() => new XmlLanguages().Load());
-        Assert.Equal("File languages.xml not found", e.Message);
-
-        File.WriteAllText("languages.xml", "<languages default=\"C++\"/>");
-        e = Assert.Throws<ApplicationException>(() => new XmlLanguages().Load());
-        Assert.Equal("Invalid file languages.xml. Languages is absent", e.Message);
+        action();
       }
       finally
       {
         Environment.CurrentDirectory = home;
         Directory.Delete(dir, true);
       }
+    }
+
+    [Fact]
+    public void MissingOrEmptyLanguagesFileGivesStatusMessage()
+    {
+      InEmptyDirectory(() =>
+      {
+        Exception e = Assert.Throws<ApplicationException>(() => new XmlLanguages().Load());
+        Assert.Equal("File languages.xml not found", e.Message);
+
+        File.WriteAllText("languages.xml", "<languages default=\"C++\"/>");
+        e = Assert.Throws<ApplicationException>(() => new XmlLanguages().Load());
+        Assert.Equal("Invalid file languages.xml. Languages is absent", e.Message);
+      });
     }
 
     [Fact]
