@@ -348,7 +348,7 @@ namespace RalraRio
         position--;
       }
       // continue preprocessor directive begin
-      else if (preprocessorBegin.StartsWith(s))
+      else if (preprocessorBegin.StartsWith(s + c))
         token.Append(c);
       // not preprocessor directive
       else
@@ -436,7 +436,7 @@ namespace RalraRio
         position--;
       }
       // continue line comment start
-      else if (lineComment.StartsWith(s))
+      else if (lineComment.StartsWith(s + c))
         token.Append(c);
       // not comment
       else
@@ -482,7 +482,7 @@ namespace RalraRio
         position--;
       }
       // continue block comment start
-      else if (commentBegin.StartsWith(s))
+      else if (commentBegin.StartsWith(s + c))
         token.Append(c);
       else
       {
@@ -497,8 +497,9 @@ namespace RalraRio
     public void StComment(char c)
     {
       // commentEnd is matched on the token's tail before appending, so the current character is
-      // re-read after the comment closes.
-      if (token.ToString().EndsWith(commentEnd))
+      // re-read after the comment closes; the tail must lie past commentBegin.
+      if (token.Length >= commentBegin.Length + commentEnd.Length &&
+        token.ToString().EndsWith(commentEnd))
       {
         EndToken();
         state = stStart;
@@ -544,8 +545,8 @@ namespace RalraRio
           EndToken();
           state = stStart;
         }
-        // last escape char
-        else if (token[token.Length-1] == stringEscape[0])
+        // last escape char, unless it is itself escaped: only an odd run of them escapes
+        else if ((token.Length - token.ToString().TrimEnd(stringEscape[0]).Length) % 2 == 1)
           token.Append(c);
         // string finished
         else
@@ -658,7 +659,7 @@ States and transition table
               unget char
 
  stBeginPreprocessor
-                  start of preprocessorBegin AND NOT equal
+                  start of preprocessorBegin with char AND NOT equal
                                stBeginPreprocessor
                                           append to token
 
@@ -696,7 +697,7 @@ States and transition table
                                           unget char
 
  stBeginLineComment
-                  start of lineComment AND NOT equal
+                  start of lineComment with char AND NOT equal
                                stBeginLineComment
                                           append to token
 
@@ -714,7 +715,7 @@ States and transition table
                                stComment  unget char
 
  stBeginComment
-                  start of commentBegin
+                  start of commentBegin with char
                   AND NOT equal
                                stBeginComment
                                           append to token
@@ -722,7 +723,7 @@ States and transition table
  stBeginComment
                   else         stStart    AppendChar(stStart, c)
 
- stComment        end of commentEnd
+ stComment        end of commentEnd past commentBegin
                                stStart    EndToken 
                                   unget char
 
@@ -735,7 +736,7 @@ States and transition table
                                   unget extra char
  stString         stringEnd                
             stringEscape   AND token.Length > 1
-            AND tail(token) = stringEscape   
+            AND tail(token) = odd run of stringEscape
                                   stString append to token
  stString         stringEnd
                   AND token.Length  <= 1
@@ -744,7 +745,7 @@ States and transition table
 
  stString         stringEnd
                   AND token.Length > 1
-                  AND tail(token) <> stringEscape
+                  AND tail(token) <> odd run of stringEscape
                                           token tail = stringEnd
                                   stStart EndToken
  stString         else         stString     append to token

@@ -16,6 +16,7 @@ namespace RalraRio
       if (data != null)
       {
         statusProgress.Style = ProgressBarStyle.Marquee;
+        statusProgress.Visible = true;
         statusLabel.Text = "Convert...";
         // Lets the status text and marquee repaint before conversion blocks the UI thread.
         Application.DoEvents();

@@ -42,7 +42,7 @@ namespace RalraRio
         // Relative path, resolved against the working directory; the template is read once and
         // cached.
         if (File.Exists(fileName))
-          template = File.ReadAllText(fileName, Encoding.ASCII);
+          template = File.ReadAllText(fileName, Encoding.UTF8);
         else
           throw new ApplicationException(String.Format("File {0} not found", fileName));
       }

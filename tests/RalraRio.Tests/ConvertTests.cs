@@ -61,8 +61,11 @@ namespace RalraRio.Tests
     {
       // A comment still open at the end of input is closed there.
       Assert.Equal("<pre>x <span class=\"comment\">/* open</span></pre>", Convert("x /* open"));
-      // A character that starts both comment openers but begins neither stays plain text.
-      Assert.Equal("<pre>a / b</pre>", Convert("a / b"));
+      // A character that starts both comment openers but begins neither stays plain text, also as
+      // the next to last character of input.
+      Assert.Equal("<pre>a /b</pre>", Convert("a /b"));
+      // An escaped escape char leaves the closing delimiter to close the constant.
+      Assert.Equal("<pre>c = <span class=\"string\">'\\\\'</span>; x</pre>", Convert("c = '\\\\'; x"));
       // An unknown language name leaves the current one.
       languages.SetLanguage("Delphi");
       languages.SetLanguage("Cobol");
