@@ -145,9 +145,8 @@ namespace RalraRio
     {
       // At the last position this yields '\0', so a closing delimiter there is never taken as
       // doubled.
-      int position2 = position + 1;
-      if (position2 < data.Length)
-        return data[position2];
+      if (position + 1 < data.Length)
+        return data[position + 1];
       else
         return '\0';
     }

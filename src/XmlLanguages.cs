@@ -185,10 +185,9 @@ namespace RalraRio
 						}
 						break;
 					case "keywords":
-						string keyword = node.InnerText;
 						StringBuilder sb = new StringBuilder();
 
-						foreach (char ch in keyword)
+						foreach (char ch in node.InnerText)
 							if (ch <= ' ')
 							{
 								if (sb.Length != 0)
