@@ -109,7 +109,7 @@ namespace RalraRio
         StringBuilder sb = new StringBuilder();
         foreach (char c in s)
         {
-          int i = (int)c;
+          int i = c;
           // Characters 192 to 255 move into the Unicode Cyrillic block: 192 becomes 1040, 255
           // becomes 1103.
           if (i >= 192 && i <= 255)
